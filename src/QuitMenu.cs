@@ -59,6 +59,21 @@ public partial class QuitMenu : MonoBehaviour
         KeyListener.OnKeyPressed -= ProcessKey; 
     }
 
+    public void ShowMenu()
+    {
+        if (seq != null && isMoving)
+            seq.Kill();
+        menuShown = !menuShown;
+        isMoving = true;
+        if (menuShown)
+            BackObject.SetActive(true);
+        PanelRaycaster.enabled = menuShown;
+        seq = DOTween.Sequence();
+        seq.Join(QuitMenuPanel.DOLocalMove(menuShown ? Vector3.zero : (Vector3)MenuShift, AnimationDuration));
+        seq.Join(BackPanel.DOFade(menuShown ? TargetAlpha : 0f, AnimationDuration));
+        seq.AppendCallback(OnAnimationComplete);
+    }
+
     //Button to quit
     public void OkPressed()
     {

@@ -1,0 +1,8 @@
+namespace FenveFen
+{
+	public enum AdNetwork
+	{
+		GoogleAds,
+		HomeAds
+	}
+}

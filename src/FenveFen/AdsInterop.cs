@@ -1,0 +1,14 @@
+namespace AdsInterop
+{
+	public enum AdPosition
+	{
+		Top,
+		Bottom
+	}
+
+	public enum AdSize
+	{
+		Banner,
+		SmartBanner
+	}
+}

@@ -1,0 +1,6 @@
+namespace FenveFen
+{
+	public interface IExternalLink : IExternalLinkBuilder, IExternalLinkView
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace FenveFen
+{
+	public interface IExternalLinkBuilder
+	{
+		void CreateLink();
+
+		void DestroyLink();
+	}
+}

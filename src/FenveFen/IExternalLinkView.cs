@@ -1,0 +1,9 @@
+namespace FenveFen
+{
+	public interface IExternalLinkView
+	{
+		bool IsStatic { get; }
+
+		void Show(bool param);
+	}
+}

@@ -1,0 +1,7 @@
+namespace FenveFen
+{
+	public interface IHomeAdsProvider : IAdProvider
+	{
+		void SetHomeAdsIDs(ProviderParams param, string[] ids);
+	}
+}

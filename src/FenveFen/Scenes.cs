@@ -1,0 +1,7 @@
+namespace FenveFen
+{
+	public enum Scenes
+	{
+		Push
+	}
+}
