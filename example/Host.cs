@@ -142,9 +142,10 @@ public static class Host
             {
                 case "click":
                 case "drag":
-                    Engine.PressMouse(point(1));
+                    Vector3 from = point(1), to = point(words[0] == "drag" ? 3 : 1);
+                    Engine.PressMouse(from);
                     Frames(1);
-                    Engine.ReleaseMouse(point(words[0] == "drag" ? 3 : 1));
+                    Engine.ReleaseMouse(to);
                     break;
                 case "key":
                     Engine.PressKey(Enum.Parse<KeyCode>(words[1]));
