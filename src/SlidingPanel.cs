@@ -93,14 +93,14 @@ public class SlidingPanel : MonoBehaviour {
 
     float GetScrollPos(int active_item) {
         float position = 0f;
-        // The first item maps to the top (1), the last to the bottom (0), and the rest to 1 - i/n;
-        // for example, item 2 of 5 gives 0.6.
+        // The first item maps to the top (1), the last to the bottom (0), and the rest to
+        // 1 - i/(n - 1); for example, item 2 of 5 gives 0.5.
         if (active_item == 0)
             position = 1f;
         else if (active_item == children.Length - 1)
             position = 0f;
         else
-            position = 1f - ((float)active_item / (float)children.Length);
+            position = 1f - ((float)active_item / (float)(children.Length - 1));
         return position;
     }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using FenveFen;
 using UnityEngine;
 using UnityEngine.UI;
@@ -40,6 +42,13 @@ public class GameTests
         Assert.Equal(new Vector3(98, 1, 0), Position("clown0"));
         Assert.Equal(new Vector3(99, -3, 0), Position("item0"));
         Assert.False(Active("itemInBox0"));
+
+        Run("wait 1");
+        GameObject hint = (GameObject)typeof(C_Game1).GetField("m_itemHint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(C_Game1.instance);
+        Vector3 point = hint.transform.position - Position("game1Camera");
+        Run(FormattableString.Invariant($"click {point.x} {point.y}"));
+        Assert.Equal(new Vector3(0.2f, 0.2f, 1), hint.transform.localScale);
+        Assert.Equal(Vector3.zero, hint.transform.localPosition);
 
         Run("drag -1 -3 0 1");
         Assert.Equal(new Vector3(99, -3, 0), Position("item0"));
@@ -145,7 +154,7 @@ public class GameTests
     {
         Languages.SetLanguage(Languages.Language.French);
         Run("press lang");
-        Assert.Equal(0.6f, Get<ScrollRect>("langScroll").verticalNormalizedPosition, 3);
+        Assert.Equal(0.5f, Get<ScrollRect>("langScroll").verticalNormalizedPosition, 3);
         Run("wait 0.6");
         Assert.Equal(new Vector3(0, 300, 0), Position("langPanel"));
         Assert.Equal(180, Get<RectTransform>("langArrow").localRotation.eulerAngles.z);

@@ -364,6 +364,7 @@ namespace Сircus
             m_itemHint.transform.localScale = new Vector3(0.2f, 0.2f, 1f);
             m_itemHint.transform.localPosition = Vector3.zero;
             m_itemHint.GetComponent<SpriteRenderer>().sortingOrder = 105;
+            m_itemHint.tag = "Untagged";//подсказку нельзя взять как итем
             m_itemHint.SetActive(true);
 
             yield return new WaitForSeconds(1.8f);
