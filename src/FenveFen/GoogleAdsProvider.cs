@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using AdsInterop;
 
 namespace FenveFen
@@ -214,7 +215,7 @@ namespace FenveFen
 		/// </summary>
 		protected virtual void ProcessParams(object settings)
 		{
-			System.Collections.Generic.Dictionary<ProviderParams, string> dictionary = settings as System.Collections.Generic.Dictionary<ProviderParams, string>;
+			Dictionary<ProviderParams, string> dictionary = settings as Dictionary<ProviderParams, string>;
 			LogMessage("Processing params: " + Utils.ConvertToString(dictionary));
 			if (dictionary != null)
 			{
@@ -354,7 +355,7 @@ namespace FenveFen
 		/// </summary>
 		protected void BannerReadyChanged(bool ready, bool force_load = false)
 		{
-			bool flag = banner_ready;
+			bool was_ready = banner_ready;
 			banner_ready = ready;
 			banner_loading = false;
 			if (!ready)
@@ -364,7 +365,7 @@ namespace FenveFen
 				DelayedCallHandler.Instance.StopDelayedCall(delayed_load_banner);
 				// A banner that was ready and just turned not ready is reloaded at once, even
 				// inside the interval. Only back-to-back failures wait.
-				if (force_load || flag || CanRequestAd(last_banner_request))
+				if (force_load || was_ready || CanRequestAd(last_banner_request))
 				{
 					LoadBanner();
 				}
@@ -456,13 +457,13 @@ namespace FenveFen
 		/// </summary>
 		protected void InterstitialReadyChanged(bool ready)
 		{
-			bool flag = interstitial_ready;
+			bool was_ready = interstitial_ready;
 			interstitial_ready = ready;
 			interstitial_loading = false;
 			if (!ready)
 			{
 				DelayedCallHandler.Instance.StopDelayedCall(delayed_load_interstitial);
-				if (flag || CanRequestAd(last_interstitial_request))
+				if (was_ready || CanRequestAd(last_interstitial_request))
 				{
 					LoadInterstitial();
 				}
@@ -544,13 +545,13 @@ namespace FenveFen
 		/// </summary>
 		protected void RewardedReadyChanged(bool ready)
 		{
-			bool flag = rewarded_ready;
+			bool was_ready = rewarded_ready;
 			rewarded_ready = ready;
 			rewarded_loading = false;
 			if (!ready)
 			{
 				DelayedCallHandler.Instance.StopDelayedCall(delayed_load_rewarded);
-				if (flag || CanRequestAd(last_rewarded_request))
+				if (was_ready || CanRequestAd(last_rewarded_request))
 				{
 					LoadRewardedVideoAd();
 				}
@@ -678,13 +679,13 @@ namespace FenveFen
 		/// </summary>
 		protected void NativeReadyChanged(bool ready, bool force_load = false)
 		{
-			bool flag = native_ready;
+			bool was_ready = native_ready;
 			native_ready = ready;
 			native_loading = false;
 			if (!ready)
 			{
 				DelayedCallHandler.Instance.StopDelayedCall(delayed_load_native);
-				if (force_load || flag || CanRequestAd(last_native_request))
+				if (force_load || was_ready || CanRequestAd(last_native_request))
 				{
 					LoadNativeAd();
 				}
