@@ -63,7 +63,6 @@ public class LikeButton : MonoBehaviour {
     private int GetPlatform()
     {
         // Always 0, so both switches only ever take the Android branch.
-        int platform = 0;
-        return platform;
+        return 0;
     }
 }

@@ -100,7 +100,7 @@ public class SlidingPanel : MonoBehaviour {
         else if (active_item == children.Length - 1)
             position = 0f;
         else
-            position = 1f - ((float)active_item / (float)(children.Length - 1));
+            position = 1f - ((float)active_item / (children.Length - 1));
         return position;
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Сircus;
 
 namespace Сircus
 {
